@@ -70,7 +70,7 @@ public unsafe class DirectoryTests : IDisposable
   }
 
   [Fact]
-  public void RewindListsNewEntriesAndPosOutsideTheListingIsEnoent ()
+  public void RewindRestartsWithNewEntriesAndPosOutsideTheListingIsEnoent ()
   {
     File.WriteAllText (Path.Combine (dir, "a"), "");
     int err = 0, len = 0;
@@ -78,8 +78,8 @@ public unsafe class DirectoryTests : IDisposable
     Assert.Equal ("a", Read (directory, &err, &len));
 
     File.WriteAllText (Path.Combine (dir, "b"), "");
+    Assert.Null (Read (directory, &err, &len));
     directory.Rewind ((IntPtr) (&err));
-    directory.Pos = 0;
     Assert.Equal (new [] { "a", "b" }, ReadAll (directory, &err));
     Assert.Equal (0, err);
 
@@ -106,6 +106,15 @@ public unsafe class DirectoryTests : IDisposable
       int err = 0;
       Open (c.name, &err, 255);
       Assert.Equal (c.err, err);
+    }
+    // Root lists any folder, so only another user is refused this one.
+    if (Environment.UserName != "root")
+    {
+      string locked = System.IO.Directory.CreateDirectory (Path.Combine (dir, "locked"), UnixFileMode.None).FullName;
+      int err = 0;
+      Open (locked, &err, 255);
+      File.SetUnixFileMode (locked, UnixFileMode.UserRead | UnixFileMode.UserExecute);
+      Assert.Equal (13, err);
     }
   }
 

@@ -85,6 +85,7 @@ namespace ElnoRa.C
 
     public void Rewind (IntPtr err)
     {
+      pos = 0;
       try
       {
         entries = System.IO.Directory.GetFileSystemEntries (name);
@@ -97,6 +98,11 @@ namespace ElnoRa.C
       catch (System.Security.SecurityException)
       {
         Marshal.WriteInt32 (err, 13);
+        return;
+      }
+      catch (UnauthorizedAccessException)
+      {
+        Marshal.WriteInt32 (err, /* EACCES */ 13);
         return;
       }
       catch (DirectoryNotFoundException)
